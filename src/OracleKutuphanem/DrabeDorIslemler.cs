@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Oracle.DataAccess.Client;
-using Oracle.DataAccess.Types;
 
 namespace OracleKutuphanem
 {

@@ -16,5 +16,10 @@ namespace OracleKutuphanem
             }
             return str;
         }
+
+        public static string ReturnCustomizedNames(string FieldName)
+        {
+            return ml_string(0, FieldName);
+        }
     }
 }
