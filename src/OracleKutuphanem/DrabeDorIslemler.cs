@@ -368,8 +368,8 @@ namespace OracleKutuphanem
             {
                 Sorgu = Sorgu + " AND TBL_ANLASMA_AYRINTI.URUNID IN (" + urunid + ")";
             }
-            Sorgu = Sorgu + " AND TBL_ANLASMA_AYRINTI.ANLASMAID IN ( SELECT ANLASMAID FROM TBL_ANLASMALAR  WHERE (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BASTARIH") + " >= " + SqlTarihFormati(tarihbas) + ") AND (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BITISTARIH") + " <= " + SqlTarihFormati(tarihbas) + ") )";
-            Sorgu = Sorgu + " AND TBL_ANLASMA_AYRINTI.ANLASMAID IN ( SELECT ANLASMAID FROM TBL_ANLASMALAR  WHERE (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BASTARIH") + " >= " + SqlTarihFormati(tarihbit) + ") AND (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BITISTARIH") + " <= " + SqlTarihFormati(tarihbit) + ") )"; 
+            Sorgu = Sorgu + " AND TBL_ANLASMA_AYRINTI.ANLASMAID IN ( SELECT ANLASMAID FROM TBL_ANLASMALAR  WHERE (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BASTARIH") + " <= " + SqlTarihFormati(tarihbas) + ") AND (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BITISTARIH") + " >= " + SqlTarihFormati(tarihbas) + ") )";
+            Sorgu = Sorgu + " AND TBL_ANLASMA_AYRINTI.ANLASMAID IN ( SELECT ANLASMAID FROM TBL_ANLASMALAR  WHERE (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BASTARIH") + " <= " + SqlTarihFormati(tarihbit) + ") AND (" + SqlTarihFormatiTruncate("TBL_ANLASMALAR.BITISTARIH") + " >= " + SqlTarihFormati(tarihbit) + ") )"; 
            
             dtMain = OrachleOle.OrachleDataTableFill(Sorgu);
             return dtMain;
