@@ -25,6 +25,7 @@ namespace OracleKutuphanem
         public static void EkranaDokumVeDataVer(string Yazi, DataTable DataTablo, string Başlık)
         {
             Form f = new Form();
+            f.Text = Başlık;
             try
             {
                 SplitContainer Splitim = new SplitContainer();
@@ -78,9 +79,7 @@ namespace OracleKutuphanem
                 dg.Columns[1].Width = 400;
                 foreach (DictionaryEntry i in ex.Data)
                 {
-                    dg.Rows.Add();
-                    dg.Rows[dg.Rows.Count - 1].Cells[0].Value = i.Key;
-                    dg.Rows[dg.Rows.Count - 1].Cells[1].Value = i.Value;
+                    dg.Rows.Add(i.Key, i.Value);
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
@@ -120,9 +119,7 @@ namespace OracleKutuphanem
                 dg.Columns[1].Width = 400;
                 foreach (DictionaryEntry i in ex.Data)
                 {
-                    dg.Rows.Add();
-                    dg.Rows[dg.Rows.Count - 1].Cells[0].Value = i.Key;
-                    dg.Rows[dg.Rows.Count - 1].Cells[1].Value = i.Value;
+                    dg.Rows.Add(i.Key, i.Value);
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
@@ -162,9 +159,7 @@ namespace OracleKutuphanem
                 dg.Columns[1].Width = 400;
                 foreach (DictionaryEntry i in ex.Data)
                 {
-                    dg.Rows.Add();
-                    dg.Rows[dg.Rows.Count - 1].Cells[0].Value = i.Key;
-                    dg.Rows[dg.Rows.Count - 1].Cells[1].Value = i.Value;
+                    dg.Rows.Add(i.Key, i.Value);
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
@@ -204,9 +199,7 @@ namespace OracleKutuphanem
                 dg.Columns[1].Width = 400;
                 foreach (DictionaryEntry i in ex.Data)
                 {
-                    dg.Rows.Add();
-                    dg.Rows[dg.Rows.Count - 1].Cells[0].Value = i.Key;
-                    dg.Rows[dg.Rows.Count - 1].Cells[1].Value = i.Value;
+                    dg.Rows.Add(i.Key, i.Value);
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();

@@ -119,7 +119,7 @@ namespace Kutuphanem.Matematiksel
             {
                 total = 0;
             }
-            else if (n == k)
+            else if (n == k || k == 0)
             {
                 total = 1;
             }
