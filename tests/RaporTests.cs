@@ -206,6 +206,12 @@ namespace Kutuphanem.Tests
             DataTable tablo = OrachleOle.OrachleDataTableFill("SELECT URUNID, " + fiyat + " AS FIYAT FROM TBL_URUNLER WHERE URUNID IN (1, 2, 3, 5) ORDER BY URUNID");
 
             Assert.Equal(new object[] { 12m, 21m, DBNull.Value, 30m }, Kolon(tablo, "FIYAT"));
+
+            string birimFiyati = DrabeDorIslemler.TBLFIYATLARFiyatGetirTekSatir("FIYAT", false, "", false, "", false, "",
+                true, "= TBL_URUNLER.URUNID", false, "", false, "", true, "= 1", "BASTARIH DESC", true, "= 1", "RETAIL");
+            tablo = OrachleOle.OrachleDataTableFill("SELECT URUNID, " + birimFiyati + " AS FIYAT FROM TBL_URUNLER WHERE URUNID IN (1, 2, 3, 5) ORDER BY URUNID");
+
+            Assert.Equal(new object[] { 7m, 21m, DBNull.Value, DBNull.Value }, Kolon(tablo, "FIYAT"));
         }
     }
 }

@@ -1176,7 +1176,7 @@ namespace OracleKutuphanem
             {
                 if (boolBirimKriterInner)
                 {
-                    TBLFIYATLARFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(TBLFIYATLARFilter, Interaction.IIf(TBLFIYATLARFilter == "", "", " AND ")), "(" + dbschema + ".TBL_HISTORY.BIRIMID "), strBirimKriter), ")"));
+                    TBLFIYATLARFilter = Conversions.ToString(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(Operators.ConcatenateObject(TBLFIYATLARFilter, Interaction.IIf(TBLFIYATLARFilter == "", "", " AND ")), "(" + dbschema + ".TBL_FIYATLAR.BIRIMID "), strBirimKriter), ")"));
                 }
                 else
                 {

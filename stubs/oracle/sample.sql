@@ -122,11 +122,12 @@ INSERT INTO TBL_SICILKART VALUES
     ('Zeynep', 'Celik', 2, NULL);
 
 -- Prices at a store, at its parent location and at location 0; the older price of product 1 at
--- store 1 gives way to the newer.
+-- store 1 gives way to the newer, and its unit 1 price stands beside its unit 2 prices.
 -- URUNID, LOKASYONNO, TUR, ONCELIK, CARIID, BIRIMID, BASTARIH, BITISTARIH, FIYAT
 INSERT INTO TBL_FIYATLAR VALUES
     (1, 1, 1, 1, 0, 2, '2023-01-01', '2023-12-31', 9),
     (1, 1, 1, 1, 0, 2, '2024-01-01', '2024-12-31', 12),
+    (1, 1, 1, 1, 0, 1, '2023-06-01', '2024-12-31', 7),
     (1, 10, 1, 1, 0, 2, '2024-01-01', '2024-12-31', 11),
     (1, 0, 1, 1, 0, 2, '2024-01-01', '2024-12-31', 10),
     (2, 10, 1, 1, 0, 1, '2024-01-01', '2024-12-31', 21),
