@@ -107,6 +107,8 @@ namespace Kutuphanem.Tests
             Assert.Equal(new DateTime(2024, 3, 4), hepsi.Rows[0]["FISTARIH"]);
             Assert.Equal(new object[] { 8m, 5m, 6m, 5.2m }, Kolon(hepsi, "BRMFIYAT", "FISTARIH DESC, ALIMMIKTAR"));
             Assert.Equal(new object[] { 8m, 5.2m }, Kolon(DrabeDorIslemler.UrunHareketiGirisHareketi(Bas, Bit, "1", true), "BRMFIYAT"));
+            // A start at 10:00 leaves out that day's movements, whose FISTARIH truncates to midnight.
+            Assert.Equal(new object[] { 8m, 5m, 6m }, Kolon(DrabeDorIslemler.UrunHareketiGirisHareketi(Bas.AddHours(10), Bit, "1", false), "BRMFIYAT", "FISTARIH DESC, ALIMMIKTAR"));
         }
 
         [Fact]

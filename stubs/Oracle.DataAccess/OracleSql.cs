@@ -19,6 +19,8 @@ namespace Oracle.DataAccess.Client
             // ROWNUM <= n is always the last condition of its WHERE in these files.
             sorgu = Regex.Replace(sorgu, @"\b(?:WHERE|AND)\s+ROWNUM\s*<=\s*(\d+)", "LIMIT $1", Harfsiz);
             sorgu = Regex.Replace(sorgu, @"\bNVL\s*\(", "COALESCE(", Harfsiz);
+            // PostgreSQL's to_date drops the time of day; to_timestamp keeps it, as Oracle's TO_DATE does.
+            sorgu = Regex.Replace(sorgu, @"\bTO_DATE\s*\(", "TO_TIMESTAMP(", Harfsiz);
             sorgu = Regex.Replace(sorgu, @"\bTRUNC\(\s*([^(),]+?)\s*,\s*'DD'\s*\)", "date_trunc('day', $1)", Harfsiz);
             return TakmaAdVer(sorgu);
         }
