@@ -19,7 +19,10 @@ namespace Kutuphanem.Tests
             Assert.Equal(beklenen, Enumerable.Range(0, 10).Select(i => string.Concat(indeksli[i])));
             Assert.Throws<ArgumentOutOfRangeException>(() => indeksli.GetCombination(10));
 
-            Assert.Equal(beklenen, ((IEnumerable)new Combination<string>(Harfler, 3)).Cast<string[]>().Select(c => string.Concat(c)));
+            IEnumerable sirali = indeksli;
+            Assert.Equal(beklenen, sirali.Cast<string[]>().Select(c => string.Concat(c)));
+            Assert.Equal(beklenen, sirali.Cast<string[]>().Select(c => string.Concat(c)));
+            Assert.Equal(100, sirali.Cast<string[]>().SelectMany(dis => sirali.Cast<string[]>()).Count());
         }
 
         [Fact]

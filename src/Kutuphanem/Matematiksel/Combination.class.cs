@@ -157,9 +157,9 @@ namespace Kutuphanem.Matematiksel
 
         IEnumerator IEnumerable.GetEnumerator()
         {
-            // The enumerator is this same object, so any two foreach loops over one instance share
-            // the position counter. The counter is not reset here.
-            return this;
+            // Each foreach gets its own enumerator over the same items, starting before the first
+            // combination, so loops over one instance, one after another or nested, see them all.
+            return new Combination<T>(items, atATime);
         }
         #endregion
         #region IEnumerator members
