@@ -44,6 +44,9 @@ namespace Kutuphanem.Tests
             Assert.ThrowsAny<Exception>(() => mytype.OrachleOlebaglantiayarla("localhost/retail", "retail", "yanlis", "RETAIL"));
             mytype.OrachleOlebaglanti = null;
             Assert.Throws<ArgumentException>(() => mytype.OrachleOlebaglantiayarla("localhost/retail", "retail", "retail", "x;drop"));
+
+            Assert.True(mytype.OrachleOlebaglantiayarla("localhost/retail", "retail", "retail", "RETAIL"));
+            Assert.Equal("retail", OrachleOle.OrachleDataTableFill("SHOW search_path").Rows[0][0]);
         }
 
         [Fact]
@@ -70,6 +73,11 @@ namespace Kutuphanem.Tests
             Assert.False(mytype.OrachleBaglantiState());
             Assert.Null(Orachle.OrachleDataTableFill("SELECT KOD FROM TBL_URUNLER"));
             Assert.Null(Orachle.OrachleDatasetFill("SELECT KOD FROM TBL_URUNLER"));
+
+            mytype.orachlebaglanti = null;
+            Assert.Throws<ArgumentException>(() => mytype.orachlebaglantiayarla("localhost/retail", "retail", "retail", null));
+            Assert.True(mytype.orachlebaglantiayarla("localhost/retail", "retail", "retail", "RETAIL"));
+            Assert.Equal("retail", Orachle.OrachleDataTableFill("SHOW search_path").Rows[0][0]);
         }
     }
 }

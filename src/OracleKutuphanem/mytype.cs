@@ -139,25 +139,35 @@ namespace OracleKutuphanem
         }
         public static bool OrachleOlebaglantiayarla(string Datasource, string kulladi, string sifre, string database)
         {
-            // The connection is created and the schema set only on the first call. Later calls
-            // just reopen it and ignore every argument, even different credentials.
+            // The connection is created and the schema set only on the first call that opens it.
+            // Later calls just reopen it and ignore every argument, even different credentials.
             if (OrachleOlebaglanti == null)
             {
                 string baglantistring = "Provider=OraOLEDB.Oracle;User ID=" + kulladi + ";password=" + sifre + ";Data Source=" + Datasource + ";Persist Security Info=False";
                 OrachleOlebaglanti = new OleDbConnection(baglantistring);
                 OrachleOlebaglanti.Open();
-                // A null database fails this test and then SemaAdiDogrula throws, after the
-                // connection has already been opened and stored.
-                if (database != "")
+                // A null database fails this test and then SemaAdiDogrula throws.
+                try
                 {
-                    OleDbCommand komut = new OleDbCommand();
-                    komut.CommandType = CommandType.Text;
-                    string dbcommand = "ALTER SESSION SET CURRENT_SCHEMA=" + SemaAdiDogrula(database);
-                    komut.CommandText = dbcommand;
-                    komut.Connection = OrachleOlebaglanti;
-                    komut.ExecuteNonQuery();
-                    komut.Dispose();
-                    komut = null;
+                    if (database != "")
+                    {
+                        OleDbCommand komut = new OleDbCommand();
+                        komut.CommandType = CommandType.Text;
+                        string dbcommand = "ALTER SESSION SET CURRENT_SCHEMA=" + SemaAdiDogrula(database);
+                        komut.CommandText = dbcommand;
+                        komut.Connection = OrachleOlebaglanti;
+                        komut.ExecuteNonQuery();
+                        komut.Dispose();
+                        komut = null;
+                    }
+                }
+                catch
+                {
+                    // A schema that can't be set leaves no connection behind, so the next call
+                    // opens a new one and sets its schema.
+                    OrachleOlebaglanti.Close();
+                    OrachleOlebaglanti = null;
+                    throw;
                 }
                 return true;
             }
@@ -186,16 +196,27 @@ namespace OracleKutuphanem
                 string baglantistring = "Data Source=" + Datasource + ";User Id=" + kulladi + ";Password=" + sifre + ";Connection Lifetime=120;Connection Timeout=100;";
                 orachlebaglanti = new OracleConnection(baglantistring);
                 orachlebaglanti.Open();
-                if (database != "")
+                try
                 {
-                    OracleCommand komut = new OracleCommand();
-                    komut.CommandType = CommandType.Text;
-                    string dbcommand = "ALTER SESSION SET CURRENT_SCHEMA=" + SemaAdiDogrula(database);
-                    komut.CommandText = dbcommand;
-                    komut.Connection = orachlebaglanti;
-                    komut.ExecuteNonQuery();
-                    komut.Dispose();
-                    komut = null;
+                    if (database != "")
+                    {
+                        OracleCommand komut = new OracleCommand();
+                        komut.CommandType = CommandType.Text;
+                        string dbcommand = "ALTER SESSION SET CURRENT_SCHEMA=" + SemaAdiDogrula(database);
+                        komut.CommandText = dbcommand;
+                        komut.Connection = orachlebaglanti;
+                        komut.ExecuteNonQuery();
+                        komut.Dispose();
+                        komut = null;
+                    }
+                }
+                catch
+                {
+                    // A schema that can't be set leaves no connection behind, so the next call
+                    // opens a new one and sets its schema.
+                    orachlebaglanti.Close();
+                    orachlebaglanti = null;
+                    throw;
                 }
                 
                 return true;

@@ -36,5 +36,10 @@ namespace System.Data.OleDb
             }
             Baglanti.Open();
         }
+
+        public void Close()
+        {
+            Baglanti.Close();
+        }
     }
 }

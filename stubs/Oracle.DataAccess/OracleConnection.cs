@@ -47,5 +47,10 @@ namespace Oracle.DataAccess.Client
         {
             Baglanti.Open();
         }
+
+        public void Close()
+        {
+            Baglanti.Close();
+        }
     }
 }
