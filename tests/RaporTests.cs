@@ -214,6 +214,15 @@ namespace Kutuphanem.Tests
             tablo = OrachleOle.OrachleDataTableFill("SELECT URUNID, " + birimFiyati + " AS FIYAT FROM TBL_URUNLER WHERE URUNID IN (1, 2, 3, 5) ORDER BY URUNID");
 
             Assert.Equal(new object[] { 7m, 21m, DBNull.Value, DBNull.Value }, Kolon(tablo, "FIYAT"));
+
+            foreach (bool urunInner in new[] { true, false })
+            {
+                string lokasyonsuz = DrabeDorIslemler.TBLFIYATLARFiyatGetirTekSatir("FIYAT", false, "", false, "", false, "",
+                    urunInner, "= TBL_URUNLER.URUNID", false, "", false, "", false, "", "BASTARIH DESC, LOKASYONNO DESC", false, "", "RETAIL");
+                tablo = OrachleOle.OrachleDataTableFill("SELECT URUNID, " + lokasyonsuz + " AS FIYAT FROM TBL_URUNLER WHERE URUNID IN (1, 2, 3, 5) ORDER BY URUNID");
+
+                Assert.Equal(new object[] { 11m, 21m, DBNull.Value, 30m }, Kolon(tablo, "FIYAT"));
+            }
         }
     }
 }

@@ -1204,10 +1204,22 @@ namespace OracleKutuphanem
                     TBLFIYATLARSelect = TBLFIYATLARFilter;
                 }
             }
+            else
+            {
+                TBLFIYATLARLocationFilter = TBLFIYATLARFilter;
+                TBLFIYATLARTUMLokasyonFilter = TBLFIYATLARFilter;
+                TBLFIYATLARSelect = TBLFIYATLARFilter;
+                TBLFIYATLARLocationHistoryFilter = TBLFIYATLARHistorySelect;
+                TBLFIYATLARTUMLokasyonHistoryFilter = TBLFIYATLARHistorySelect;
+                TBLFIYATLARSelectHistoryFilter = TBLFIYATLARHistorySelect;
+            }
+            TBLFIYATLARLocationFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARLocationFilter == "", "", " WHERE " + TBLFIYATLARLocationFilter));
+            TBLFIYATLARTUMLokasyonFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARTUMLokasyonFilter == "", "", " WHERE " + TBLFIYATLARTUMLokasyonFilter));
+            TBLFIYATLARSelect = Conversions.ToString(Interaction.IIf(TBLFIYATLARSelect == "", "", " WHERE " + TBLFIYATLARSelect));
             TBLFIYATLARLocationHistoryFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARLocationHistoryFilter == "", "", TBLFIYATLARLocationHistoryFilter + " AND "));
             TBLFIYATLARTUMLokasyonHistoryFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARTUMLokasyonHistoryFilter == "", "", TBLFIYATLARTUMLokasyonHistoryFilter + " AND "));
             TBLFIYATLARSelectHistoryFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARSelectHistoryFilter == "", "", TBLFIYATLARSelectHistoryFilter + " AND "));
-            TBLFIYATLARJoin = "(SELECT {0} FROM (SELECT * FROM " + dbschema + ".TBL_FIYATLAR WHERE {1} ORDER BY {3}) DRV WHERE {2} ROWNUM <= 1)";
+            TBLFIYATLARJoin = "(SELECT {0} FROM (SELECT * FROM " + dbschema + ".TBL_FIYATLAR{1} ORDER BY {3}) DRV WHERE {2} ROWNUM <= 1)";
             TBLFIYATLARFiyatGetirTekSatirRet = IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARLocationFilter, TBLFIYATLARLocationHistoryFilter, strOrderColumns }) + "," + IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARTUMLokasyonFilter, TBLFIYATLARTUMLokasyonHistoryFilter, strOrderColumns }) + "," + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARSelect, TBLFIYATLARSelectHistoryFilter, strOrderColumns }) + "))";
             return TBLFIYATLARFiyatGetirTekSatirRet;
         }
