@@ -43,6 +43,7 @@ namespace OracleKutuphanem
                 dgTablo.DataSource = DataTablo;
                 Splitim.Panel2.Controls.Add(dgTablo);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (Exception exp)
             {
@@ -83,6 +84,7 @@ namespace OracleKutuphanem
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (Exception exp)
             {
@@ -123,6 +125,7 @@ namespace OracleKutuphanem
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (Exception exp)
             {
@@ -163,6 +166,7 @@ namespace OracleKutuphanem
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (Exception exp)
             {
@@ -203,6 +207,7 @@ namespace OracleKutuphanem
                 }
                 Splitim.Panel2.Controls.Add(dg);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (Exception exp)
             {
