@@ -22,22 +22,16 @@ namespace OracleKutuphanem
         {
             get
             {
-                string IsNullString = "NVL";
-                return IsNullString;
-
+                return "NVL";
             }
         }
 
         public static string SqlTarihFormati(DateTime tarih)
         {
-            string SqlTarihFormati;
-    
-            SqlTarihFormati = "TO_DATE('" + tarih.Year + "-" + tarih.Month + "-" + tarih.Day + " " + tarih.Hour + ":" + tarih.Minute + ":" + tarih.Second + "', 'yyyy-mm-dd HH24:MI:SS')";
-            return SqlTarihFormati;
+            return "TO_DATE('" + tarih.Year + "-" + tarih.Month + "-" + tarih.Day + " " + tarih.Hour + ":" + tarih.Minute + ":" + tarih.Second + "', 'yyyy-mm-dd HH24:MI:SS')";
         }
         public static DataTable Gunlukkarzarartablo(DateTime tarih)
         {
-            DataTable GunlukkarzarartabloRet = new DataTable();
             int[] DzGirisHaric = null;
             string URUNID = " URUNID = (CASE TBL_URUNLER.USTURUNKTRL WHEN 2 THEN TBL_URUNLER.USTURUNID ELSE TBL_URUNLER.URUNID END)";
             string Filtre = "TBL_URUNHAREKETLERI.IPTAL = 0 AND TBL_URUNHAREKETLERI.ONAY = 1 AND TBL_URUNHAREKETLERI.SATIRTUR IN (0,1,2)";
@@ -71,15 +65,11 @@ namespace OracleKutuphanem
 
 
 
-            DataTable dtMain = new DataTable();
-            dtMain = OrachleOle.OrachleDataTableFill(Query);
-            GunlukkarzarartabloRet = dtMain;
-            return GunlukkarzarartabloRet;
+            return OrachleOle.OrachleDataTableFill(Query);
         }
 
         public static DataTable Gunlukkarzarartablo(DateTime tarih, string dbschema)
         {
-            DataTable GunlukkarzarartabloRet = new DataTable();
             int[] DzGirisHaric = null;
             string URUNID = " URUNID = (CASE " + dbschema + ".TBL_URUNLER.USTURUNKTRL WHEN 2 THEN " + dbschema + ".TBL_URUNLER.USTURUNID ELSE " + dbschema + ".TBL_URUNLER.URUNID END)";
             string Filtre = dbschema + ".TBL_URUNHAREKETLERI.IPTAL = 0 AND " + dbschema + ".TBL_URUNHAREKETLERI.ONAY = 1 AND " + dbschema + ".TBL_URUNHAREKETLERI.SATIRTUR IN (0,1,2)";
@@ -110,14 +100,10 @@ namespace OracleKutuphanem
 
 
 
-            DataTable dtMain = new DataTable();
-            dtMain = OrachleOle.OrachleDataTableFill(Query);
-            GunlukkarzarartabloRet = dtMain;
-            return GunlukkarzarartabloRet;
+            return OrachleOle.OrachleDataTableFill(Query);
         }
         public static DataTable GunlukkarzarartabloVers1(DateTime tarih)
         {
-            DataTable GunlukkarzarartabloRet = new DataTable();
             int[] DzGirisHaric = null;
             string URUNID = " URUNID = (CASE TBL_URUNLER.USTURUNKTRL WHEN 2 THEN TBL_URUNLER.USTURUNID ELSE TBL_URUNLER.URUNID END)";
             string Filtre = "TBL_URUNHAREKETLERI.IPTAL = 0 AND TBL_URUNHAREKETLERI.ONAY = 1 AND TBL_URUNHAREKETLERI.SATIRTUR IN (0,1,2)";
@@ -152,10 +138,7 @@ namespace OracleKutuphanem
 
 
 
-            DataTable dtMain = new DataTable();
-            dtMain = OrachleOle.OrachleDataTableFill(Query);
-            GunlukkarzarartabloRet = dtMain;
-            return GunlukkarzarartabloRet;
+            return OrachleOle.OrachleDataTableFill(Query);
         }
 
         public static DataTable KarZararRaporuOlustur(DateTime tarihbas, DateTime tarihbit, string ozelkod, string urunid, bool puanlarisatisolarakgor, string lokasyonno)
@@ -191,9 +174,6 @@ namespace OracleKutuphanem
             {
                 SatisFilter = SatisFilter + " AND TBL_TRANSACTION_LINES.STORE_NO IN (" + lokasyonno + ") ";
             }
-            dzGiris1 = new int[1] { 25 };
-            dzCikis1 = new int[1] {25 };
-            dzCikis4 = new int[1] {25 };
 
 
             string sGirisColName2 = "";
@@ -201,8 +181,7 @@ namespace OracleKutuphanem
 
 
             sGirisColName2 = "TUTAR + " + IsNullString + "(SATIRMASRAF,0) ";
-            bool satisrapirfisrakamolarakgorulsun2 = puanlarisatisolarakgor;
-            if (satisrapirfisrakamolarakgorulsun2)
+            if (puanlarisatisolarakgor)
             {
                 sCikisColName2 = "LINE_TOTAL_VALUE  - LINE_TOTAL_VAT";
             }
@@ -259,8 +238,7 @@ namespace OracleKutuphanem
             ds.Tables[1].Columns.Add("ZARAR", System.Type.GetType("System.Decimal"), "IIF(CIKISFIYAT > GIRISFIYAT,0, CIKISMIKTAR * (CIKISFIYAT - GIRISFIYAT))");
             ds.Tables[1].Columns.Add("ORAN", System.Type.GetType("System.Decimal"), "IIF(CIKISFIYAT = 0 OR GIRISFIYAT = 0, 0, (100 * (CIKISFIYAT - GIRISFIYAT)) / GIRISFIYAT)");
 
-            DataTable dtMain = ds.Tables[0];
-            return dtMain;
+            return ds.Tables[0];
         }
         public static DataTable SatisGetir(DateTime tarihbas, DateTime tarihbit, string ozelkod, string urunid, bool puanlarisatisolarakgor, string lokasyonno)
         {
@@ -284,8 +262,7 @@ namespace OracleKutuphanem
                 SatisFilter = SatisFilter + " AND TBL_TRANSACTION_LINES.STORE_NO IN (" + lokasyonno + ") ";
             }
             string sCikisColName2 = "";
-            bool satisrapirfisrakamolarakgorulsun2 = puanlarisatisolarakgor;
-            if (satisrapirfisrakamolarakgorulsun2)
+            if (puanlarisatisolarakgor)
             {
                 sCikisColName2 = "LINE_TOTAL_VALUE  - LINE_TOTAL_VAT";
             }
@@ -311,10 +288,7 @@ namespace OracleKutuphanem
 
             Komut.CommandText = Sorgu2;
 
-            DataTable dtV = new DataTable("V");
-            dtV = OrachleOle.OrachleDataTableFill(Komut);
-            DataTable dtMain = dtV;
-            return dtMain;
+            return OrachleOle.OrachleDataTableFill(Komut);
         }
 
         public static DataTable FiyatDegisimKayitlari(DateTime tarihbas, DateTime tarihbit, string urunid)
@@ -500,9 +474,7 @@ namespace OracleKutuphanem
             Sorgu = Sorgu + " AND TBL_AKSIYON_FL_AYRINTI.AKSIYONID IN ( SELECT AKSIYONID  FROM TBL_AKSIYON_FL  WHERE (" + SqlTarihFormatiTruncate("TBL_AKSIYON_FL.BITISTARIH") + " >= " + SqlTarihFormati(tarihbas) + ") AND (" + SqlTarihFormatiTruncate("TBL_AKSIYON_FL.BASTARIH") + " <= " + SqlTarihFormati(tarihbit) + ") ) ";
 
             dtMain = OrachleOle.OrachleDataTableFill(Sorgu);
-            double aksiyonsayisi = dtMain.Rows.Count;
-
-            return aksiyonsayisi;
+            return dtMain.Rows.Count;
         }
         public static void DiziSil(ref int[] GirisDizi, int[] HaricDizi)
         {
@@ -942,9 +914,7 @@ namespace OracleKutuphanem
 
         public static string TruncateDecimal(string colName, int iDecPlace = 8)
         {
-            string TruncateDecimal;
-            TruncateDecimal = "ROUND(" + colName + "," + Conversions.ToString(iDecPlace) + ")";
-            return TruncateDecimal;
+            return "ROUND(" + colName + "," + Conversions.ToString(iDecPlace) + ")";
         }
         public static string  SatinalmaciGetirBedenKod(string tablourun)
         {
@@ -1048,9 +1018,7 @@ namespace OracleKutuphanem
 
         public static string SqlTarihFormatiTruncate(string colName)
         {
-            string SqlTarihFormatiTruncate;
-            SqlTarihFormatiTruncate = "TRUNC(" + colName + ",'DD')";
-            return SqlTarihFormatiTruncate;
+            return "TRUNC(" + colName + ",'DD')";
         }
 
         public static string NTS(object obj)
@@ -1059,8 +1027,7 @@ namespace OracleKutuphanem
             {
                 obj = "";
             }
-            string NTS = Conversions.ToString(obj);
-            return NTS;
+            return Conversions.ToString(obj);
         }
 
         public static object NZ(object obj)
@@ -1096,7 +1063,6 @@ namespace OracleKutuphanem
 
         public static string TBLFIYATLARFiyatGetirTekSatir(string strSecilenKolonlar, bool boolTurKriterInner, string strTurKriter, bool boolBasTarihKriterInner, string strBasTarihKriter, bool boolBitisTarihKriterInner, string strBitisTarihKriter, bool boolUrunKriterInner, string strUrunKriter, bool boolOncelikKriterInner, string strOncelikKriter, bool boolCariKriterInner, string strCariKriter, bool boolLokasyonKriterInner, string strLokasyonKriter, string strOrderColumns, [Optional, DefaultParameterValue(false)]  bool boolBirimKriterInner, [Optional, DefaultParameterValue("")] string strBirimKriter, string dbschema)
         {
-            string TBLFIYATLARFiyatGetirTekSatirRet;
             string TBLFIYATLARSelect = "";
             string TBLFIYATLARHistorySelect = "";
             string TBLFIYATLARFilter = "";
@@ -1220,8 +1186,7 @@ namespace OracleKutuphanem
             TBLFIYATLARTUMLokasyonHistoryFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARTUMLokasyonHistoryFilter == "", "", TBLFIYATLARTUMLokasyonHistoryFilter + " AND "));
             TBLFIYATLARSelectHistoryFilter = Conversions.ToString(Interaction.IIf(TBLFIYATLARSelectHistoryFilter == "", "", TBLFIYATLARSelectHistoryFilter + " AND "));
             TBLFIYATLARJoin = "(SELECT {0} FROM (SELECT * FROM " + dbschema + ".TBL_FIYATLAR{1} ORDER BY {3}) DRV WHERE {2} ROWNUM <= 1)";
-            TBLFIYATLARFiyatGetirTekSatirRet = IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARLocationFilter, TBLFIYATLARLocationHistoryFilter, strOrderColumns }) + "," + IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARTUMLokasyonFilter, TBLFIYATLARTUMLokasyonHistoryFilter, strOrderColumns }) + "," + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARSelect, TBLFIYATLARSelectHistoryFilter, strOrderColumns }) + "))";
-            return TBLFIYATLARFiyatGetirTekSatirRet;
+            return IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARLocationFilter, TBLFIYATLARLocationHistoryFilter, strOrderColumns }) + "," + IsNullString + "(" + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARTUMLokasyonFilter, TBLFIYATLARTUMLokasyonHistoryFilter, strOrderColumns }) + "," + string.Format(TBLFIYATLARJoin, new object[] { strSecilenKolonlar, TBLFIYATLARSelect, TBLFIYATLARSelectHistoryFilter, strOrderColumns }) + "))";
         }
 
         public static DataTable CariRehber()
@@ -1694,8 +1659,7 @@ namespace OracleKutuphanem
                 SatisFilter = SatisFilter + " AND TBL_TRANSACTION_LINES.STORE_NO IN (" + lokasyonno + ") ";
             }
             string sCikisColName2 = "";
-            bool satisrapirfisrakamolarakgorulsun2 = puanlarisatisolarakgor;
-            if (satisrapirfisrakamolarakgorulsun2)
+            if (puanlarisatisolarakgor)
             {
                 sCikisColName2 = "LINE_TOTAL_VALUE  - LINE_TOTAL_VAT";
             }
@@ -1723,11 +1687,7 @@ namespace OracleKutuphanem
 
 
 
-            DataTable dtV = new DataTable("V");
-            dtV = OrachleOle.OrachleDataTableFill(Komut);
-
-            DataTable dtMain = dtV;
-            return dtMain;
+            return OrachleOle.OrachleDataTableFill(Komut);
         }
 
         public static DataTable AlimVeIadeOzelRaporRapor(DateTime baslangic, DateTime bitis, string cariid)
@@ -1916,8 +1876,7 @@ namespace OracleKutuphanem
 
             dtMain = OrachleOle.OrachleDataTableFill(Sorgu);
 
-            double result = dtMain.Rows.Count;
-            return result;
+            return dtMain.Rows.Count;
         }
 
     }
