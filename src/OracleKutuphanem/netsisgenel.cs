@@ -9,9 +9,7 @@ namespace OracleKutuphanem
     {
         public static string turkcesorunu(string girdi)
         {
-
-         string cikti   = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(1252).GetBytes(girdi));
-         return cikti;
-     }
+            return Encoding.Default.GetString(Encoding.GetEncoding(1252).GetBytes(girdi));
+        }
     }
 }

@@ -168,7 +168,7 @@ namespace Kutuphanem.Matematiksel
         {
             get
             {
-                return GetCombination((long)current);
+                return GetCombination(current);
             }
         }
 
